@@ -1,0 +1,9 @@
+using System;
+
+namespace RenneDor.Ezsocio.Core.Caching
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    public class MyCacheAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace RenneDor.Ezsocio.DataEntities
+{
+    public class IndividualPopedom
+    {
+        public int Id { get; set; }
+        public int UserId { get; set; }
+        public int Category { get; set; }
+        public int Access { get; set; }
+    }
+}
