@@ -1,0 +1,22 @@
+using System;
+using RenneDor.Ezsocio.DataEntities;
+
+namespace RenneDor.Ezsocio.DataProvider
+{
+    public class SuggestRepository : ISuggestRepository
+    {
+        private readonly DataContext db;
+
+        public SuggestRepository(DataContext db)
+        {
+            this.db = db;
+        }
+
+        public string AddSuggestion(int userid, string contents)
+        {
+            db.Suggestions.Add(new Suggestion { UserId = userid, Contents = contents, CreateTime = DateTime.Now });
+            db.SaveChanges();
+            return "提交成功";
+        }
+    }
+}
