@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Linq;
+using RenneDor.Ezsocio.DataEntities;
+
+namespace RenneDor.Ezsocio.DataProvider
+{
+    public class GameAreaRepository : IGameAreaRepository
+    {
+        private readonly DataContext db;
+
+        public GameAreaRepository(DataContext db)
+        {
+            this.db = db;
+        }
+
+        public List<GameArea> GetGameAreaByGameId(int gameId) => db.GameAreas.Where(a => a.GameId == gameId).ToList();
+    }
+}

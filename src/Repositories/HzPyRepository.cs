@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using System.Linq;
+using ICU4N.Text;
+using Microsoft.EntityFrameworkCore;
+using RenneDor.Ezsocio.BusinessObjects.Enumeration;
+using RenneDor.Ezsocio.DataEntities;
+
+namespace RenneDor.Ezsocio.DataProvider
+{
+    public class HzPyRepository : IHzPyRepository
+    {
+        private readonly DataContext db;
+
+        public HzPyRepository(DataContext db)
+        {
+            this.db = db;
+        }
+
+        public void AddKey(string hz, KeyType keyType)
+        {
+            db.HzPyDictionaries.Add(new HzPyDictionary { Hz = hz, Py = Transliterator.GetInstance("Han-Latin; Latin-ASCII").Transliterate(hz).Replace(" ", "").ToLower(), KeyType = (int)keyType });
+            db.SaveChanges();
+        }
+
+        public List<HzPyDictionary> GetHz(string py, KeyType keyType) =>
+            db.HzPyDictionaries.Where(h => h.KeyType == (int)keyType && h.Py.StartsWith(py)).OrderByDescending(h => h.UsedTimes).ToList();
+
+        public void UpdateUsedTimes(int keyId) => db.HzPyDictionaries.Where(h => h.Id == keyId).ExecuteUpdate(s => s.SetProperty(h => h.UsedTimes, h => h.UsedTimes + 1));
+
+        public void UpdateServerKey() => Rebuild(KeyType.Server, db.Servers.Select(s => s.Name));
+
+        public void UpdateGameKey() => Rebuild(KeyType.Game, db.Games.Select(g => g.Name));
+
+        private void Rebuild(KeyType keyType, IQueryable<string> names)
+        {
+            db.HzPyDictionaries.Where(h => h.KeyType == (int)keyType).ExecuteDelete();
+            names.Distinct().ToList().ForEach(n => AddKey(n, keyType));
+        }
+    }
+}
