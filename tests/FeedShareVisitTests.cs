@@ -1,0 +1,47 @@
+using System.Linq;
+using RenneDor.Ezsocio.DataEntities;
+using RenneDor.Ezsocio.DataProvider;
+using Xunit;
+
+namespace RenneDor.Ezsocio.Tests
+{
+    public class FeedShareVisitTests : DatabaseTest
+    {
+        [Fact]
+        public void FeedReachesFriendsNotOwnFeed()
+        {
+            FeedRepository r = new FeedRepository(db);
+            r.AddFeed(1, "", 5, new() { 2 }, 0, 7, "", default);
+            r.AddFeed(2, "", 6, new() { 1 }, 0, 8, "", default);
+            Assert.Equal(1, r.FindFeeds(2, 7).Single().ActorId);
+            Assert.Equal(5, r.FindHimSelfFeeds(1, 0, 5).Single().CId);
+        }
+
+        [Fact]
+        public void Shares()
+        {
+            SharedRepository r = new SharedRepository(db);
+            db.Friendships.Add(new Friendship { UserId = 9, FriendId = AddUser("b").Id, Confirmed = true });
+            db.SaveChanges();
+            r.AddShared(1, "", 9, "", 4, 2, "", "", default);
+            Assert.Equal(1, r.GetUserSharedsCount(1) * r.GetFriendSharedsCount(9) * r.GetSharedCount(4, 2));
+            Assert.True(r.DeleteShared(r.GetUserShareds(1, 0, 5).Single().Id));
+        }
+
+        [Fact]
+        public void VisitorsAndHotListsMostFirst()
+        {
+            VisitedRepository r = new VisitedRepository(db);
+            db.Orgs.Add(new Org());
+            int a = AddUser("a").Id, b = AddUser("b").Id;
+            void Visit(int u, int id, int t) => r.AddVisitor(new Visited { UserId = u, VisitedId = id, Type = t });
+            Visit(b, a, 3);
+            Visit(a, b, 3);
+            Visit(a, b, 3);
+            Visit(a, 1, 4);
+            Assert.Equal("b", r.GetVisitorList(a, 3, 0, 5).Single().TrueName);
+            Assert.Equal("ba", string.Concat(r.GetHotUser(default, new(2100, 1, 1)).Select(u => u.TrueName)));
+            Assert.Single(r.GetHotOrg(default, new(2100, 1, 1), 5));
+        }
+    }
+}
