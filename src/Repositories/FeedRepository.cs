@@ -10,7 +10,10 @@ namespace RenneDor.Ezsocio.DataProvider
     {
         private readonly DataContext db;
 
-        public FeedRepository(DataContext db) => this.db = db;
+        public FeedRepository(DataContext db)
+        {
+            this.db = db;
+        }
 
         public void AddFeed(int currentUserID, string currentUserTrueName, int cid, List<int> friendIDs, int type, int category, string content, DateTime createTime)
         {

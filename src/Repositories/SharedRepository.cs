@@ -10,7 +10,10 @@ namespace RenneDor.Ezsocio.DataProvider
     {
         private readonly DataContext db;
 
-        public SharedRepository(DataContext db) => this.db = db;
+        public SharedRepository(DataContext db)
+        {
+            this.db = db;
+        }
 
         public List<Shared> GetUserShareds(int userid, int startIndex, int count) => Shareds(userid, false).Skip(startIndex).Take(count).ToList();
 

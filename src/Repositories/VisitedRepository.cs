@@ -11,7 +11,10 @@ namespace RenneDor.Ezsocio.DataProvider
         private const int MemberType = 3, GuildType = 4;
         private readonly DataContext db;
 
-        public VisitedRepository(DataContext db) => this.db = db;
+        public VisitedRepository(DataContext db)
+        {
+            this.db = db;
+        }
 
         public bool AddVisitor(Visited visitor)
         {
