@@ -1,0 +1,25 @@
+using System;
+using System.Linq;
+using Microsoft.EntityFrameworkCore;
+using RenneDor.Ezsocio.DataEntities;
+
+namespace RenneDor.Ezsocio.DataProvider
+{
+    public class BlogTypeRepository : IBlogTypeRepository
+    {
+        private readonly DataContext db;
+
+        public BlogTypeRepository(DataContext db)
+        {
+            this.db = db;
+        }
+
+        public void Add(int blogId, int CId, int cType, DateTime updateTime)
+        {
+            db.BlogTypes.Add(new BlogType { BlogId = blogId, CId = CId, CType = cType, UpdateTime = updateTime });
+            db.SaveChanges();
+        }
+
+        public void Delete(int blogId) => db.BlogTypes.Where(t => t.BlogId == blogId).ExecuteDelete();
+    }
+}
