@@ -1,0 +1,33 @@
+using System.Linq;
+using Microsoft.EntityFrameworkCore;
+using RenneDor.Ezsocio.DataEntities;
+
+namespace RenneDor.Ezsocio.DataProvider
+{
+    public class FriendGroupRepository : IFriendGroupRepository
+    {
+        private readonly DataContext db;
+
+        public FriendGroupRepository(DataContext db)
+        {
+            this.db = db;
+        }
+
+        public void Delete(int id) => db.FriendGroups.Where(g => g.Id == id).ExecuteDelete();
+
+        public void Update(FriendGroup group)
+        {
+            db.Update(group);
+            db.SaveChanges();
+        }
+
+        public FriendGroup Insert(FriendGroup group)
+        {
+            db.FriendGroups.Add(group);
+            db.SaveChanges();
+            return group;
+        }
+
+        public FriendGroup GetSingle(int groupId) => db.FriendGroups.FirstOrDefault(g => g.Id == groupId);
+    }
+}
