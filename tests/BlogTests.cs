@@ -40,11 +40,11 @@ namespace RenneDor.Ezsocio.Tests
             int u = AddUser("a").Id, a = Post(u, 0), b = Post(u, 0), imported = Post(u, 0, 2, "a");
             Blogs.UpdateReadCount(b);
             db.Tags.Add(new Tag { Id = 1, Name = "p" });
-            db.TagRelations.AddRange(new[] { a, imported }.Select(i => new TagRelation { TagId = 1, TagableId = i, Type = 2 }));
+            db.TagRelations.AddRange(new[] { a, imported }.Select(i => new TagRelation { TagId = 1, TagableId = i, Type = 2 }).Append(new TagRelation { TagId = 1, TagableId = u, Type = 3 }));
             db.SaveChanges();
             Assert.Equal(new[] { b, a }, Blogs.GetHotBlog(7, May, May, 0, 5).Select(x => x.Id));
             Assert.Equal(a, Blogs.GetHotBlogByTag("p", 7, 0, 5).Single().Id);
-            Assert.Equal((1, 2), (Blogs.GetHotBlogCountByTag(1, 2, 7, May, May), Blogs.GetRandomBlogCountByTag("p", 7)));
+            Assert.Equal((1, 2, 2), (Blogs.GetHotBlogCountByTag(1, 2, 7, May, May), Blogs.GetRandomBlogCountByTag("p", 7), Blogs.GetHotBlogCountByTag(1, 3, 7, May, May)));
         }
 
         [Fact]

@@ -25,6 +25,7 @@ namespace RenneDor.Ezsocio.Tests
             db.SaveChanges();
             r.AddShared(1, "", 9, "", 4, 2, "", "", default);
             Assert.Equal(1, r.GetUserSharedsCount(1) * r.GetFriendSharedsCount(9) * r.GetSharedCount(4, 2));
+            Assert.Equal(4, r.GetFriendShareds(9, 0, 5).Single().SourceId);
             Assert.True(r.DeleteShared(r.GetUserShareds(1, 0, 5).Single().Id));
         }
 
@@ -41,6 +42,7 @@ namespace RenneDor.Ezsocio.Tests
             Visit(a, 1, 4);
             Assert.Equal("b", r.GetVisitorList(a, 3, 0, 5).Single().TrueName);
             Assert.Equal("ba", string.Concat(r.GetHotUser(default, new(2100, 1, 1)).Select(u => u.TrueName)));
+            Assert.Equal((2, 0), (r.GetVisitedCount(b, 3, default, new(2100, 1, 1)), r.GetVisitedCount(b, 3, new(2100, 1, 1), new(2100, 1, 2))));
             Assert.Single(r.GetHotOrg(default, new(2100, 1, 1), 5));
         }
     }

@@ -23,8 +23,9 @@ namespace RenneDor.Ezsocio.Tests
         {
             var ap = new ApproveRepository(db);
             ap.Insert(new Approve { ToUserId = 2, Type = 1 });
+            ap.Insert(new Approve { ToUserId = 2, Type = 2 });
             ap.UpdateIsNew(2);
-            Assert.Equal((0, 1, 0), (ap.NewMessageCount(2), ap.FriendMessages(2, 0, 9).Count, ap.GetJoinMessage(2, 0, 9).Count));
+            Assert.Equal((0, 1, 1, 2), (ap.NewMessageCount(2), ap.FriendMessages(2, 0, 9).Count, ap.GetJoinMessage(2, 0, 9).Count, ap.GetApprovesByToId(2, 1, 2).Single().Id));
         }
 
         [Fact]
@@ -53,6 +54,8 @@ namespace RenneDor.Ezsocio.Tests
             mb.PublishMessageBoard(2, 1, "hi", MsgBoardType.Org);
             mb.PublishMessageBoard(2, 1, "", MsgBoardType.User);
             Assert.Equal((2, "hi"), (mb.GetNewMessageBoardCount(1, null), mb.GetMessageBoard(1, 0, 9, MsgBoardType.Org).Single().Content));
+            mb.UpdateMessageBoardReadStatus(1, 0, 9);
+            Assert.Equal((1, 1), (mb.GetNewMessageBoardCount(1, null), mb.GetNewMessageBoardCount(1, MessageType.Org)));
         }
     }
 }

@@ -12,10 +12,11 @@ namespace RenneDor.Ezsocio.Tests
         [Fact]
         public void Catalogue()
         {
-            db.AddRange(new OrgGameMap { OrgId = 5, Game = new Game { Name = "wow" } }, new Server { GameId = 1, Name = "T" }, new GameArea { GameId = 1 });
+            db.AddRange(new OrgGameMap { OrgId = 5, Game = new Game { Name = "wow" } }, new Server { GameId = 1, Name = "T" }, new Server { GameId = 1, Name = "U" }, new GameArea { GameId = 1 });
             db.SaveChanges();
             Assert.Equal("wow", new GameRepository(db).GetGamesbyOrgId(5, Load.Normal)[0].Game.Name);
             Assert.Equal(1, new GameRepository(db).GetGamesByName("T", 0, 5).Single().Id);
+            Assert.Equal("U", new GameRepository(db).GetTop1Server(1).Name);
             Assert.Single(new GameAreaRepository(db).GetGameAreaByGameId(1));
         }
 
