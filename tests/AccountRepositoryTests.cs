@@ -71,6 +71,7 @@ namespace RenneDor.Ezsocio.Tests
             }
             Assert.Equal(new[] { "wang2", "wang3" }, accounts.GetAccountsByName("wang", 1, 5).Select(u => u.TrueName));
             Assert.Equal(3, accounts.GetAccountIdsByName("wang").Count);
+            Assert.Equal(3, accounts.GetAccountsByName("wang", Load.Delay).Count);
             Assert.Equal(3, accounts.GetAccountCountByBasicInfo("上海", 1));
             Assert.Equal(3, accounts.GetAccountsByBasicInfo("上海", 1, 0, 10).Count);
             Assert.Equal(new[] { "wang3", "zhao" }, accounts.GetAccountsByBasicInfo("上海", 1, 1, 10).Select(u => u.TrueName));

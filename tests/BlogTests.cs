@@ -22,6 +22,7 @@ namespace RenneDor.Ezsocio.Tests
             Blogs.UpdateBlog(c, "n", "", May, 2);
             Assert.Equal((b, 2), (Blogs.GetBlogByFriendId(friend, owner, 1, 5).Single().Id, Blogs.GetFriendBlogCount(friend, owner)));
             Assert.Equal("n", Blogs.GetBlogByFriendId(AddUser("c").Id, owner, 0, 5).Single().Title);
+            Assert.Equal((c, "n", 3), (Blogs.GetBlogs(owner, 0, 1).Single().Id, Blogs.GetTitle(owner, c, 0), Blogs.GetBlogsCountByUserId(owner)));
             Blogs.DeleteBlog(c);
             Assert.Equal(new[] { a, b }, Blogs.allBlogId(owner, owner));
         }

@@ -15,6 +15,9 @@ namespace RenneDor.Ezsocio.Tests
             r.AddFeed(2, "", 6, new() { 1 }, 0, 8, "", default);
             Assert.Equal(1, r.FindFeeds(2, 7).Single().ActorId);
             Assert.Equal(5, r.FindHimSelfFeeds(1, 0, 5).Single().CId);
+            Assert.Equal(5, r.FindAllFeeds(1, 1, 5).Single().CId);
+            Assert.True(r.DeleteFeedById(1));
+            Assert.Single(r.FindAllFeeds(1));
         }
 
         [Fact]
@@ -43,6 +46,9 @@ namespace RenneDor.Ezsocio.Tests
             Assert.Equal("b", r.GetVisitorList(a, 3, 0, 5).Single().TrueName);
             Assert.Equal("ba", string.Concat(r.GetHotUser(default, new(2100, 1, 1)).Select(u => u.TrueName)));
             Assert.Equal((2, 0), (r.GetVisitedCount(b, 3, default, new(2100, 1, 1)), r.GetVisitedCount(b, 3, new(2100, 1, 1), new(2100, 1, 2))));
+            Assert.Equal((1, 2), (r.GetVisitorCount(a, 3), r.FindVisited(a, 3).Count));
+            r.DeleteVisitor(a, b);
+            Assert.Empty(r.GetVisited(a, 3, 0, 5));
             Assert.Single(r.GetHotOrg(default, new(2100, 1, 1), 5));
         }
     }

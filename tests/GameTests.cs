@@ -12,11 +12,12 @@ namespace RenneDor.Ezsocio.Tests
         [Fact]
         public void Catalogue()
         {
-            db.AddRange(new OrgGameMap { OrgId = 5, Game = new Game { Name = "wow" } }, new Server { GameId = 1, Name = "T" }, new Server { GameId = 1, Name = "U" }, new GameArea { GameId = 1 });
+            db.AddRange(new OrgGameMap { OrgId = 5, Game = new Game { Name = "wow" } }, new Server { GameId = 1, Name = "T" }, new Server { GameId = 1, Name = "U", BigArea = "n" }, new GameArea { GameId = 1 });
             db.SaveChanges();
             Assert.Equal("wow", new GameRepository(db).GetGamesbyOrgId(5, Load.Normal)[0].Game.Name);
             Assert.Equal(1, new GameRepository(db).GetGamesByName("T", 0, 5).Single().Id);
             Assert.Equal("U", new GameRepository(db).GetTop1Server(1).Name);
+            Assert.Equal("U", new GameRepository(db).GetServerInfo2(1, "n").Single().Name);
             Assert.Single(new GameAreaRepository(db).GetGameAreaByGameId(1));
         }
 
@@ -24,7 +25,9 @@ namespace RenneDor.Ezsocio.Tests
         public void AddGameAndSorts()
         {
             "abcb".ToList().ForEach(c => new GameRepository(db).AddGameForUser(new Game { Name = c + "" }, 1));
-            Assert.Equal("abc cba bac", string.Join(" ", new[] { Sort.Default, Sort.Latest, Sort.Popular }.Select(s => string.Concat(new GameRepository(db).GetGamesByName("", 0, 9, s).Select(g => g.Name)))));
+            new GameRepository(db).DeleteGameForUser(1);
+            Assert.Equal(3, new GameRepository(db).GetGamesbyUserId(1).Count);
+            Assert.Equal("abc cba bca", string.Join(" ", new[] { Sort.Default, Sort.Latest, Sort.Popular }.Select(s => string.Concat(new GameRepository(db).GetGamesByName("", 0, 9, s).Select(g => g.Name)))));
         }
 
         [Fact]

@@ -96,6 +96,7 @@ namespace RenneDor.Ezsocio.Tests
             Assert.Equal(b, orgs.GetOrgsByOwner(li.Id, 1, 1).Single().Id);
             Assert.Equal(new[] { b, c }, orgs.GetOrgIDSByServerID(7));
             Assert.Equal(c, orgs.GetOrgList(7, 1, 5).Single().Id);
+            Assert.Equal((b, "li"), (orgs.GetOrgByName("tiger").Id, orgs.GetCreator(b)));
         }
 
         [Fact]
@@ -122,6 +123,7 @@ namespace RenneDor.Ezsocio.Tests
             orgs.AddMember(wang, org, 2, 0);
             Assert.Equal((2, 1, 1, 0), (orgs.GetMembersCount(org), orgs.GetApproveOrgsCount(org), orgs.GetUnapproveMembersCount(org), orgs.GetOrgsCountByUserId(wang)));
             Assert.Equal(wang, orgs.GetUnapproveMembers(org, li.Id, 0, 5).Single().Id);
+            Assert.Equal(org, orgs.GetUnapproveOrgs(org, 0, 5).Single().Id);
             Assert.Equal(li.Id, orgs.GetUser(li.Id, org, 0, 5).Single().Id);
         }
     }

@@ -14,6 +14,8 @@ namespace RenneDor.Ezsocio.Tests
             TagRepository t = new TagRepository(db);
             t.AddTag("a");
             Assert.Null(t.GetTagIdByName("b"));
+            Assert.Equal("a", t.GetTagsByNews(new() { new ServerNews { TagId = 1 } })[0].Name);
+            Assert.Empty(t.GetSystemTag(5));
             t.DeleteTag(1);
             Assert.Null(t.GetTagNameById(1));
         }
@@ -47,6 +49,8 @@ namespace RenneDor.Ezsocio.Tests
             Assert.Equal(2, n.GetServerNewsCountByTagName("a", 1, d, d));
             Assert.Single(n.GetServerNewsListByTagName("a", 1, d, d, 1, 9));
             Assert.Equal(5, n.GetIDsByBlogIDAndTagType(0, 0).Count);
+            n.UpdateByBlogID(0, 0, "x", "", 1);
+            Assert.Equal("x", n.GetTagIDByBlogID(0, 0)[4].Title);
         }
 
         private static ServerNews N(int server = 1, int days = 0, int tag = 1) => new ServerNews { TagId = tag, ServerId = server, CreateTime = DateTime.Today.AddDays(days) };
