@@ -45,7 +45,7 @@ namespace RenneDor.Ezsocio.Tests
             db.SaveChanges();
             Assert.Equal(new[] { b, a }, Blogs.GetHotBlog(7, May, May, 0, 5).Select(x => x.Id));
             Assert.Equal(a, Blogs.GetHotBlogByTag("p", 7, 0, 5).Single().Id);
-            Assert.Equal((1, 2, 2), (Blogs.GetHotBlogCountByTag(1, 2, 7, May, May), Blogs.GetRandomBlogCountByTag("p", 7), Blogs.GetHotBlogCountByTag(1, 3, 7, May, May)));
+            Assert.Equal((1, 2, 2, 2, 2), (Blogs.GetHotBlogCountByTag(1, 2, 7, May, May), Blogs.GetRandomBlogCountByTag("p", 7), Blogs.GetHotBlogCountByTag(1, 3, 7, May, May), Blogs.GetHotBlogCount(7, May, May), Blogs.GetRandomBlogByTag("p", 7, 5).Count));
         }
 
         [Fact]

@@ -35,10 +35,11 @@ namespace RenneDor.Ezsocio.Tests
         {
             AddUser("li");
             AddUser("wu");
-            db.AddRange(new Server(), new OrgServerMap { OrgId = 5, ServerId = 1 }, new GameRole { UserId = 2, ServerId = 1 }, new GameRole { UserId = 1, ServerId = 1 });
+            db.AddRange(new Server { Name = "s" }, new OrgServerMap { OrgId = 5, ServerId = 1 }, new GameRole { UserId = 2, ServerId = 1 }, new GameRole { UserId = 1, ServerId = 1 });
             db.SaveChanges();
             Assert.Equal(2, new ServerRepository(db).GetUsersByServerId(1, 1, 5).Single().Id);
             Assert.Equal(1, new ServerRepository(db).GetServerByOrgID(5).Id);
+            Assert.Equal(1, new ServerRepository(db).GetServerByName("s", 0, 5).Single().Id);
         }
 
         [Fact]
