@@ -22,7 +22,7 @@ namespace RenneDor.Ezsocio.Tests
             Blogs.UpdateBlog(c, "n", "", May, 2);
             Assert.Equal((b, 2), (Blogs.GetBlogByFriendId(friend, owner, 1, 5).Single().Id, Blogs.GetFriendBlogCount(friend, owner)));
             Assert.Equal("n", Blogs.GetBlogByFriendId(AddUser("c").Id, owner, 0, 5).Single().Title);
-            Assert.Equal((c, "n", 3), (Blogs.GetBlogs(owner, 0, 1).Single().Id, Blogs.GetTitle(owner, c, 0), Blogs.GetBlogsCountByUserId(owner)));
+            Assert.Equal((c, "n", "n", 3), (Blogs.GetBlogs(owner, 0, 1).Single().Id, Blogs.GetTitle(owner, c, 0), Blogs.GetBlog(c).Title, Blogs.GetBlogsCountByUserId(owner)));
             Blogs.DeleteBlog(c);
             Assert.Equal(new[] { a, b }, Blogs.allBlogId(owner, owner));
         }
@@ -45,6 +45,7 @@ namespace RenneDor.Ezsocio.Tests
             db.SaveChanges();
             Assert.Equal(new[] { b, a }, Blogs.GetHotBlog(7, May, May, 0, 5).Select(x => x.Id));
             Assert.Equal(a, Blogs.GetHotBlogByTag("p", 7, 0, 5).Single().Id);
+            Assert.Equal((a, a, 1, 1), (Blogs.GetHotBlogByTag(1, 2, 7, May, May, 0, 5).Single().Id, Blogs.GetHotBlogByTag("p", 7, May, May, 0, 5).Single().Id, Blogs.GetHotBlogCountByTag("p", 7, May, May), Blogs.GetHotBlogCountByTag("p", 7)));
             Assert.Equal((1, 2, 2, 2, 2), (Blogs.GetHotBlogCountByTag(1, 2, 7, May, May), Blogs.GetRandomBlogCountByTag("p", 7), Blogs.GetHotBlogCountByTag(1, 3, 7, May, May), Blogs.GetHotBlogCount(7, May, May), Blogs.GetRandomBlogByTag("p", 7, 5).Count));
         }
 
@@ -54,7 +55,8 @@ namespace RenneDor.Ezsocio.Tests
             int u = AddUser("a").Id, own = Post(u, 0), last = Post(u, 0, 2, "b");
             Post(u, -9, 2, "a");
             new BlogTypeRepository(db).Add(own, 3, 2, May);
-            Assert.Equal((last, 2, own), (Blogs.GetRssLastBlogByUserId(u).Id, Blogs.GetRssBlogByUserId(u).Count, Blogs.GetBlogByOrgId(3, 0, 5).Single().Id));
+            Blogs.AddBlogs(new() { new Blog { UserId = u, SourceLink = "c" } });
+            Assert.Equal((last, 3, own), (Blogs.GetRssLastBlogByUserId(u).Id, Blogs.GetRssBlogByUserId(u).Count, Blogs.GetBlogByOrgId(3, 0, 5).Single().Id));
             new BlogTypeRepository(db).Delete(own);
             Assert.Equal((0, 2), (Blogs.GetBlogCount(3), Blogs.GetTopBlog(7).Count));
         }

@@ -13,14 +13,19 @@ namespace RenneDor.Ezsocio.Tests
         {
             var f = new FriendRepository(db);
             int a = AddUser("a").Id, b = AddUser("b").Id;
-            f.Insert(new Friendship { UserId = a, FriendId = b, GroupId = new FriendGroupRepository(db).Insert(new FriendGroup()).Id });
-            new FriendGroupRepository(db).Update(new FriendGroup { Id = 1, Name = "n" });
-            Assert.Equal("n", new FriendGroupRepository(db).GetSingle(1).Name);
+            var g = new FriendGroupRepository(db);
+            f.Insert(new Friendship { UserId = a, FriendId = b, GroupId = g.Insert(new FriendGroup()).Id });
+            g.Update(new FriendGroup { Id = 1, Name = "n" });
+            Assert.Equal("n", g.GetSingle(1).Name);
             f.Through(a, b, "hi");
             f.AddFriendship(new Friendship { UserId = a, FriendId = AddUser("c").Id });
             f.UpdateGroupSetting(a, b, 5);
             Assert.Equal((true, 2, 2, "hi", 5), (f.IsFriend(b, a), f.GetFriends(a, null).Count, f.GetFriends(a, "").Count, f.GetFriends(a, "b@").Single().Note, f.GetConfirmedFriends(a).Single().GroupId));
             Assert.Equal((2, 1, "c"), (f.GetFriendsCount(a), f.GetFriendsCountByFriendName(a, "c"), f.GetFriendsByFriendNameAndUserId(a, "c", 0, 5).Single().Friend.TrueName));
+            Assert.Equal((true, 2, "c"), (f.Exist(a, b), f.GetFriends(a).Count, f.GetFriends(a, 1, 5).Single().Friend.TrueName));
+            f.Delete(a, b);
+            g.Delete(1);
+            Assert.False(f.Exist(a, b) || g.GetSingle(1) != null);
         }
 
         [Fact]
@@ -33,7 +38,7 @@ namespace RenneDor.Ezsocio.Tests
             Assert.Equal((0, 1, 1, 2), (ap.NewMessageCount(2), ap.FriendMessages(2, 0, 9).Count, ap.GetJoinMessage(2, 0, 9).Count, ap.GetApprovesByToId(2, 1, 2).Single().Id));
             ap.ChangeStatus(2, true);
             ap.UpdateOperate(2, 3);
-            Assert.Equal((true, 3, 1, 2), (ap.GetMessagesByType(2, 2).Single().IsNew, ap.GetToMessage(2).Operate, ap.GetNewApproveCountByToId(2), ap.GetApproveCountByToId(2)));
+            Assert.Equal((true, 3, 1, 2, 2, 2), (ap.GetMessagesByType(2, 2).Single().IsNew, ap.GetToMessage(2).Operate, ap.GetNewApproveCountByToId(2), ap.GetApproveCountByToId(2), ap.MessagesCount(2), ap.GetMessagesInfo(2).Type));
             ap.Delete(1);
             Assert.Equal((false, true), (ap.Exist(0, 2, 1), ap.Exist(0, 2, 2)));
         }

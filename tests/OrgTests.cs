@@ -30,7 +30,8 @@ namespace RenneDor.Ezsocio.Tests
             Assert.Equal("管理员", orgs.GetRoleName(wang, org));
             Assert.Equal(2, orgs.GetAdministratorsByOrgID(org).Count);
             Assert.Equal(new[] { li.Id, wang }, orgs.GetUserIDByOrgID(org));
-            Assert.Equal("dragon", orgs.GetJoinedOrgs(wang, Load.Normal, 0, 5).Single().Org.Name);
+            Assert.Equal(("dragon", "dragon", "dragon", "wang", 2, 2, DateTime.Today), (orgs.GetJoinedOrgs(wang, Load.Normal, 0, 5).Single().Org.Name, orgs.GetOrgs(wang)[0].Org.Name, orgs.GetOrgInfo(org).Name, orgs.GetUsersInfo(wang).TrueName, orgs.GetAllMembers(org, 0, 5).Count, orgs.GetUserOrgMap(0, org, 0, 5).Count, orgs.GetJoinedOrgTime(org, wang).Date));
+            Assert.Null(orgs.GetJoinedOrgs(wang, Load.Delay, 0, 5)[0].Org);
             orgs.DeleteMember(org, wang);
             Assert.False(orgs.IsUserInOrg(wang, org));
             orgs.DeleteOrg(org);
@@ -64,7 +65,8 @@ namespace RenneDor.Ezsocio.Tests
             int org = NewOrg().Id;
             orgs.AddGame(org, wow.Id);
             orgs.InsertOrgServerMap(org, "dragon", s1.Id, "s1");
-            Assert.True(orgs.IsOrgInGame(org, wow.Id));
+            orgs.InsertOrgGameMap(org, eve.Id, "eve", DateTime.Now);
+            Assert.True(orgs.IsOrgInGame(org, wow.Id) && orgs.IsOrgInGame(org, eve.Id));
             Assert.Equal(("wow", "s1"), (orgs.GetGame(org), orgs.GetServer(org)));
             orgs.UpdateOrgGameMap(org, eve.Id);
             orgs.UpdateOrgServerMap(org, s2.Id);
@@ -80,7 +82,9 @@ namespace RenneDor.Ezsocio.Tests
             Assert.Empty(orgs.GetFriendOrgs(a, 0, 5));
             orgs.ThroughOrgFriendship(b, a);
             Assert.Equal(a, orgs.GetFriendOrgs(b, 0, 5).Single().Id);
-            Assert.Equal(f.CreateTime, orgs.GetCreateTime(b, a));
+            Assert.Equal((f.CreateTime, f.Id), (orgs.GetCreateTime(b, a), orgs.AddOrgFriendship(b, a).Id));
+            orgs.Insert(new OrgFriendship { OrgId = 9, OrgFriendId = a });
+            Assert.True(orgs.Exist(a, 9));
         }
 
         [Fact]
@@ -96,7 +100,7 @@ namespace RenneDor.Ezsocio.Tests
             Assert.Equal(b, orgs.GetOrgsByOwner(li.Id, 1, 1).Single().Id);
             Assert.Equal(new[] { b, c }, orgs.GetOrgIDSByServerID(7));
             Assert.Equal(c, orgs.GetOrgList(7, 1, 5).Single().Id);
-            Assert.Equal((b, "li"), (orgs.GetOrgByName("tiger").Id, orgs.GetCreator(b)));
+            Assert.Equal((b, "li", b, 2, "tiger"), (orgs.GetOrgByName("tiger").Id, orgs.GetCreator(b), orgs.GetOrgsByServerId(7, 1).Single().Id, orgs.GetOrgsByName("dragon", 0, 5).Count, orgs.GetOrgByOrgId(b).Name));
         }
 
         [Fact]
@@ -112,16 +116,17 @@ namespace RenneDor.Ezsocio.Tests
         public void RoleOfAdministratorAndMember()
         {
             int wang = AddUser("wang").Id, org = NewOrg().Id;
-            orgs.AddMember(wang, org, 2, 1);
-            Assert.Equal((1, 2), (orgs.Role(li.Id, org), orgs.Role(wang, org)));
+            db.Add(new UserOrgMap { UserId = wang, OrgId = org, Remark = "r" });
+            db.SaveChanges();
+            Assert.Equal((1, 2, "r"), (orgs.Role(li.Id, org), orgs.Role(wang, org), orgs.GetRemark(wang, org)));
         }
 
         [Fact]
         public void ApprovedAgainstUnapprovedMembers()
         {
             int wang = AddUser("wang").Id, org = NewOrg().Id;
-            orgs.AddMember(wang, org, 2, 0);
-            Assert.Equal((2, 1, 1, 0), (orgs.GetMembersCount(org), orgs.GetApproveOrgsCount(org), orgs.GetUnapproveMembersCount(org), orgs.GetOrgsCountByUserId(wang)));
+            Assert.Equal(org, orgs.InsertUserOrgMap(wang, org, 2, 0).Id);
+            Assert.Equal((2, 1, 1, 1, 0), (orgs.GetMembersCount(org), orgs.GetApproveOrgsCount(org), orgs.GetUnapproveMembersCount(org), orgs.GetUnapproveOrgsCount(org), orgs.GetOrgsCountByUserId(wang)));
             Assert.Equal(wang, orgs.GetUnapproveMembers(org, li.Id, 0, 5).Single().Id);
             Assert.Equal(org, orgs.GetUnapproveOrgs(org, 0, 5).Single().Id);
             Assert.Equal(li.Id, orgs.GetUser(li.Id, org, 0, 5).Single().Id);

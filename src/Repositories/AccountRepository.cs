@@ -7,15 +7,8 @@ using RenneDor.Ezsocio.DataProvider.Enumeration;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class AccountRepository : IAccountRepository
+    public class AccountRepository(DataContext db) : IAccountRepository
     {
-        private readonly DataContext db;
-
-        public AccountRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public User InsertUser(User user)
         {
             user.CreateTime = DateTime.Now;

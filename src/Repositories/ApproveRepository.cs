@@ -6,16 +6,10 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class ApproveRepository : IApproveRepository
+    public class ApproveRepository(DataContext db) : IApproveRepository
     {
         private const int FriendRequest = 1;
         private const int JoinRequest = 2;
-        private readonly DataContext db;
-
-        public ApproveRepository(DataContext db)
-        {
-            this.db = db;
-        }
 
         public bool Exist(int fromUserId, int toUserId, int type) => To(toUserId).Any(a => a.FromUserId == fromUserId && a.Type == type);
 

@@ -6,15 +6,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class AuthRepository : IAuthRepository
+    public class AuthRepository(DataContext db) : IAuthRepository
     {
-        private readonly DataContext db;
-
-        public AuthRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public List<IndividualPopedom> GetAuth(int userid) => db.IndividualPopedoms.Where(p => p.UserId == userid).ToList();
 
         public void AddAuth(int userid, int Category, int Access)

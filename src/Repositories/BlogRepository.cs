@@ -7,15 +7,8 @@ using RenneDor.Ezsocio.DataProvider.Enumeration;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class BlogRepository : IBlogRepository
+    public class BlogRepository(DataContext db) : IBlogRepository
     {
-        private readonly DataContext db;
-
-        public BlogRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public Blog AddBlog(int userID, string title, string content, DateTime createTime, int access, DateTime publishDate, string sourceLink) =>
             AddBlogs([new Blog { UserId = userID, Title = title, Content = content, CreateTime = createTime, Access = access, PublishDate = publishDate, SourceLink = sourceLink }])[0];
 

@@ -5,15 +5,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class BlogTypeRepository : IBlogTypeRepository
+    public class BlogTypeRepository(DataContext db) : IBlogTypeRepository
     {
-        private readonly DataContext db;
-
-        public BlogTypeRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public void Add(int blogId, int CId, int cType, DateTime updateTime)
         {
             db.BlogTypes.Add(new BlogType { BlogId = blogId, CId = CId, CType = cType, UpdateTime = updateTime });

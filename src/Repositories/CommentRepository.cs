@@ -7,15 +7,8 @@ using RenneDor.Ezsocio.BusinessObjects.Enumeration;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class CommentRepository : ICommentRepository
+    public class CommentRepository(DataContext db) : ICommentRepository
     {
-        private readonly DataContext db;
-
-        public CommentRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public int SaveComment(Comment comment)
         {
             comment.CreateTime = DateTime.Now;

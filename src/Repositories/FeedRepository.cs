@@ -6,15 +6,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class FeedRepository : IFeedRepository
+    public class FeedRepository(DataContext db) : IFeedRepository
     {
-        private readonly DataContext db;
-
-        public FeedRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public void AddFeed(int currentUserID, string currentUserTrueName, int cid, List<int> friendIDs, int type, int category, string content, DateTime createTime)
         {
             db.Feeds.AddRange(friendIDs.Prepend(currentUserID).Select(id => new Feed { UserId = id, ActorId = currentUserID, ActorName = currentUserTrueName, CId = cid, Type = type, Category = category, Content = content, CreateTime = createTime }));

@@ -4,15 +4,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class FriendGroupRepository : IFriendGroupRepository
+    public class FriendGroupRepository(DataContext db) : IFriendGroupRepository
     {
-        private readonly DataContext db;
-
-        public FriendGroupRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public void Delete(int id) => db.FriendGroups.Where(g => g.Id == id).ExecuteDelete();
 
         public void Update(FriendGroup group)

@@ -6,15 +6,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class FriendRepository : IFriendRepository
+    public class FriendRepository(DataContext db) : IFriendRepository
     {
-        private readonly DataContext db;
-
-        public FriendRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public bool Exist(int userID, int friendID) => Link(userID, friendID).Any();
 
         public void Delete(int userID, int friendID) => Link(userID, friendID).ExecuteDelete();

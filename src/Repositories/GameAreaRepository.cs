@@ -4,15 +4,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class GameAreaRepository : IGameAreaRepository
+    public class GameAreaRepository(DataContext db) : IGameAreaRepository
     {
-        private readonly DataContext db;
-
-        public GameAreaRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public List<GameArea> GetGameAreaByGameId(int gameId) => db.GameAreas.Where(a => a.GameId == gameId).ToList();
     }
 }

@@ -7,15 +7,8 @@ using RenneDor.Ezsocio.DataProvider.Enumeration;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class GameRepository : IGameRepository
+    public class GameRepository(DataContext db) : IGameRepository
     {
-        private readonly DataContext db;
-
-        public GameRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public UserGameMap AddGameForUser(Game game, int userId)
         {
             UserGameMap map = new UserGameMap { UserId = userId, Game = db.Games.FirstOrDefault(g => g.Name == game.Name) ?? new Game { Name = game.Name, CreateTime = DateTime.Now } };

@@ -7,15 +7,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class HzPyRepository : IHzPyRepository
+    public class HzPyRepository(DataContext db) : IHzPyRepository
     {
-        private readonly DataContext db;
-
-        public HzPyRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public void AddKey(string hz, KeyType keyType)
         {
             db.HzPyDictionaries.Add(new HzPyDictionary { Hz = hz, Py = Transliterator.GetInstance("Han-Latin; Latin-ASCII").Transliterate(hz).Replace(" ", "").ToLower(), KeyType = (int)keyType });

@@ -7,15 +7,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class LetterRepository : ILetterRepository
+    public class LetterRepository(DataContext db) : ILetterRepository
     {
-        private readonly DataContext db;
-
-        public LetterRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public void SendLetter(List<Letter> letter)
         {
             letter.ForEach(l => l.SendTime = DateTime.Now);

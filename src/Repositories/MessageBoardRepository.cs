@@ -7,15 +7,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class MessageBoardRepository : IMessageBoardRepository
+    public class MessageBoardRepository(DataContext db) : IMessageBoardRepository
     {
-        private readonly DataContext db;
-
-        public MessageBoardRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public int GetMessageBoardCount(int toId, MsgBoardType msgType) => Board(toId, msgType).Count();
 
         public int GetNewMessageBoardCount(int toId, MessageType? msgType) => db.MessageBoards.Count(m => m.ToId == toId && !m.IsRead && (msgType == null || m.Type == (int?)msgType));

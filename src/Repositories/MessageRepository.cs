@@ -6,15 +6,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class MessageRepository : IMessageRepository
+    public class MessageRepository(DataContext db) : IMessageRepository
     {
-        private readonly DataContext db;
-
-        public MessageRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public void AddMessage(Message letter)
         {
             letter.CreateTime = DateTime.Now;

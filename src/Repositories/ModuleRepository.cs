@@ -4,15 +4,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class ModuleRepository : IModuleRepository
+    public class ModuleRepository(DataContext db) : IModuleRepository
     {
-        private readonly DataContext db;
-
-        public ModuleRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public void AddModuleForUser(int moduleId, int userId)
         {
             db.UserModuleMaps.Add(new UserModuleMap { UserId = userId, ModuleId = moduleId });

@@ -5,15 +5,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class MoodRepository : IMoodRepository
+    public class MoodRepository(DataContext db) : IMoodRepository
     {
-        private readonly DataContext db;
-
-        public MoodRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public List<UserStatus> GetAllByUserId(int userId, int startIndex, int count) => db.UserStatuses.Where(s => s.UserId == userId).OrderByDescending(s => s.Id).Skip(startIndex).Take(count).ToList();
 
         public int GetAllByUserIdCount(int userId) => db.UserStatuses.Count(s => s.UserId == userId);

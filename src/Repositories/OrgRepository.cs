@@ -7,15 +7,9 @@ using RenneDor.Ezsocio.DataProvider.Enumeration;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class OrgRepository : IOrgRepository
+    public class OrgRepository(DataContext db) : IOrgRepository
     {
         private const int Admin = 1, Approved = 1, Waiting = 0;
-        private readonly DataContext db;
-
-        public OrgRepository(DataContext db)
-        {
-            this.db = db;
-        }
 
         public Org InsertOrg(string name, int gameId, int serverId, string desc, string url, DateTime createTime, int userId)
         {

@@ -4,15 +4,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class RoleRepository : IRoleRepository
+    public class RoleRepository(DataContext db) : IRoleRepository
     {
-        private readonly DataContext db;
-
-        public RoleRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public bool CreateRole(GameRole gameRole)
         {
             db.GameRoles.Add(gameRole);

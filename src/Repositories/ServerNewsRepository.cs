@@ -6,15 +6,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class ServerNewsRepository : IServerNewsRepository
+    public class ServerNewsRepository(DataContext db) : IServerNewsRepository
     {
-        private readonly DataContext db;
-
-        public ServerNewsRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public void InsertAll(List<ServerNews> serverNews)
         {
             db.ServerNews.AddRange(serverNews);

@@ -4,15 +4,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class ServerRepository : IServerRepository
+    public class ServerRepository(DataContext db) : IServerRepository
     {
-        private readonly DataContext db;
-
-        public ServerRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public List<Server> GetServerInfo(int gameid) => db.Servers.Where(s => s.GameId == gameid).ToList();
 
         public List<Server> GetServerInfo() => db.Servers.ToList();

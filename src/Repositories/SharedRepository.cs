@@ -6,15 +6,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class SharedRepository : ISharedRepository
+    public class SharedRepository(DataContext db) : ISharedRepository
     {
-        private readonly DataContext db;
-
-        public SharedRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public List<Shared> GetUserShareds(int userid, int startIndex, int count) => Shareds(userid, false).Skip(startIndex).Take(count).ToList();
 
         public List<Shared> GetFriendShareds(int userid, int startIndex, int count) => Shareds(userid, true).Skip(startIndex).Take(count).ToList();

@@ -3,15 +3,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class SuggestRepository : ISuggestRepository
+    public class SuggestRepository(DataContext db) : ISuggestRepository
     {
-        private readonly DataContext db;
-
-        public SuggestRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public string AddSuggestion(int userid, string contents)
         {
             db.Suggestions.Add(new Suggestion { UserId = userid, Contents = contents, CreateTime = DateTime.Now });

@@ -6,15 +6,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class TagRelationRepository : ITagRelationRepository
+    public class TagRelationRepository(DataContext db) : ITagRelationRepository
     {
-        private readonly DataContext db;
-
-        public TagRelationRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public List<TagRelation> GetTagRelation(int tagableId, int tagType) => Of(tagableId).Where(r => r.Type == tagType).ToList();
 
         public List<TagRelation> GetAllTagRelation(int tagableId) => Of(tagableId).ToList();

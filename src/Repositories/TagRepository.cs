@@ -5,15 +5,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class TagRepository : ITagRepository
+    public class TagRepository(DataContext db) : ITagRepository
     {
-        private readonly DataContext db;
-
-        public TagRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public Tag GetTagByName(string tagName) => db.Tags.FirstOrDefault(t => t.Name == tagName);
 
         public int? GetTagIdByName(string tagName) => GetTagByName(tagName)?.Id;

@@ -5,15 +5,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class UserCustomTagRepository : IUserCustomTagRepository
+    public class UserCustomTagRepository(DataContext db) : IUserCustomTagRepository
     {
-        private readonly DataContext db;
-
-        public UserCustomTagRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public List<UserCustomTag> GetUserCustomTag(int userId) => db.UserCustomTags.Include(u => u.Tag).Where(u => u.UserId == userId).ToList();
 
         public void AddShip(int userId, int tagId)

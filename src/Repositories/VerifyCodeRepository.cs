@@ -3,15 +3,8 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class VerifyCodeRepository : IVerifyCodeRepository
+    public class VerifyCodeRepository(DataContext db) : IVerifyCodeRepository
     {
-        private readonly DataContext db;
-
-        public VerifyCodeRepository(DataContext db)
-        {
-            this.db = db;
-        }
-
         public bool Create(VerifyCode code)
         {
             code.CreateTime = DateTime.Now;

@@ -6,15 +6,9 @@ using RenneDor.Ezsocio.DataEntities;
 
 namespace RenneDor.Ezsocio.DataProvider
 {
-    public class VisitedRepository : IVisitedRepository
+    public class VisitedRepository(DataContext db) : IVisitedRepository
     {
         private const int MemberType = 3, GuildType = 4;
-        private readonly DataContext db;
-
-        public VisitedRepository(DataContext db)
-        {
-            this.db = db;
-        }
 
         public bool AddVisitor(Visited visitor)
         {
