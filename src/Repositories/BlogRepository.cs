@@ -108,7 +108,7 @@ namespace RenneDor.Ezsocio.DataProvider
 
         private IQueryable<Blog> Of(int userId) => db.Blogs.Where(b => b.UserId == userId);
 
-        private int TagId(string name) => db.Tags.Where(t => t.Name == name).Select(t => t.Id).FirstOrDefault();
+        private int TagId(string name) => new TagRepository(db).GetTagIdByName(name) ?? 0;
 
         private List<Blog> Newest(IQueryable<Blog> q, int s, int c) => q.OrderByDescending(b => b.CreateTime).ThenByDescending(b => b.Id).Skip(s).Take(c).ToList();
 

@@ -107,7 +107,7 @@ namespace RenneDor.Ezsocio.DataProvider
 
         public void UpdateOrgGameMap(int OrgId, int GameId) => db.OrgGameMaps.Where(m => m.OrgId == OrgId).ExecuteUpdate(s => s.SetProperty(m => m.GameId, GameId).SetProperty(m => m.GameName, GameName(GameId)));
 
-        public void UpdateOrgServerMap(int OrgId, int serverId) => db.OrgServerMaps.Where(m => m.OrgId == OrgId).ExecuteUpdate(s => s.SetProperty(m => m.ServerId, serverId).SetProperty(m => m.ServerName, db.Servers.Where(v => v.Id == serverId).Select(v => v.Name).FirstOrDefault()));
+        public void UpdateOrgServerMap(int OrgId, int serverId) => db.OrgServerMaps.Where(m => m.OrgId == OrgId).ExecuteUpdate(s => s.SetProperty(m => m.ServerId, serverId).SetProperty(m => m.ServerName, new ServerRepository(db).GetServer(serverId)?.Name));
 
         public int GetMembersCount(int orgId) => Maps(orgId).Count();
 
@@ -195,7 +195,7 @@ namespace RenneDor.Ezsocio.DataProvider
 
         private IQueryable<OrgFriendship> Pair(int a, int b) => db.OrgFriendships.Where(f => f.OrgId == a && f.OrgFriendId == b || f.OrgId == b && f.OrgFriendId == a);
 
-        private string GameName(int gameId) => db.Games.Where(g => g.Id == gameId).Select(g => g.Name).FirstOrDefault();
+        private string GameName(int gameId) => new GameRepository(db).GetGame(gameId)?.Name;
 
         private static List<Org> Page(IQueryable<Org> q, int s, int c) => q.OrderBy(o => o.Id).Skip(s).Take(c).ToList();
 
