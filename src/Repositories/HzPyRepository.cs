@@ -9,11 +9,7 @@ namespace RenneDor.Ezsocio.DataProvider
 {
     public class HzPyRepository(DataContext db) : IHzPyRepository
     {
-        public void AddKey(string hz, KeyType keyType)
-        {
-            db.HzPyDictionaries.Add(new HzPyDictionary { Hz = hz, Py = Transliterator.GetInstance("Han-Latin; Latin-ASCII").Transliterate(hz).Replace(" ", "").ToLower(), KeyType = (int)keyType });
-            db.SaveChanges();
-        }
+        public void AddKey(string hz, KeyType keyType) => AddKeys([hz], keyType);
 
         public List<HzPyDictionary> GetHz(string py, KeyType keyType) =>
             db.HzPyDictionaries.Where(h => h.KeyType == (int)keyType && h.Py.StartsWith(py)).OrderByDescending(h => h.UsedTimes).ToList();
@@ -27,7 +23,14 @@ namespace RenneDor.Ezsocio.DataProvider
         private void Rebuild(KeyType keyType, IQueryable<string> names)
         {
             db.HzPyDictionaries.Where(h => h.KeyType == (int)keyType).ExecuteDelete();
-            names.Distinct().ToList().ForEach(n => AddKey(n, keyType));
+            AddKeys(names.Distinct().ToList(), keyType);
+        }
+
+        private void AddKeys(List<string> words, KeyType keyType)
+        {
+            Transliterator pinyin = Transliterator.GetInstance("Han-Latin; Latin-ASCII");
+            db.HzPyDictionaries.AddRange(words.Select(hz => new HzPyDictionary { Hz = hz, Py = pinyin.Transliterate(hz).Replace(" ", "").ToLower(), KeyType = (int)keyType }));
+            db.SaveChanges();
         }
     }
 }
