@@ -27,7 +27,7 @@ namespace RenneDor.Ezsocio.DataProvider
 
         public Org InsertUserOrgMap(int userId, int orgID, int roleId, int state)
         {
-            Add(new UserOrgMap { UserId = userId, OrgId = orgID, RoleId = roleId, State = state, JoinTime = DateTime.Now });
+            AddMember(userId, orgID, roleId, state);
             return GetOrgByOrgId(orgID);
         }
 
@@ -45,7 +45,7 @@ namespace RenneDor.Ezsocio.DataProvider
 
         public void AddGame(int orgID, int gameId) => InsertOrgGameMap(orgID, gameId, GameName(gameId), DateTime.Now);
 
-        public void AddMember(int userId, int orgId, int roleId, int state) => InsertUserOrgMap(userId, orgId, roleId, state);
+        public void AddMember(int userId, int orgId, int roleId, int state) => Add(new UserOrgMap { UserId = userId, OrgId = orgId, RoleId = roleId, State = state, JoinTime = DateTime.Now });
 
         public List<UserOrgMap> GetUserOrgMap(int userId, int orgId, int start, int PER_PAGE) => State(orgId, Approved).Include(m => m.User).OrderBy(m => m.Id).Skip(start).Take(PER_PAGE).ToList();
 
