@@ -89,8 +89,8 @@ namespace RenneDor.Ezsocio.DataProvider
 
         private IQueryable<Blog> Visible(int viewer, int owner)
         {
-            int min = viewer == owner ? 0 : new FriendRepository(db).IsFriend(owner, viewer) ? 1 : 2;
-            return Of(owner).Where(b => b.Access >= min);
+            Access min = viewer == owner ? Access.Personal : new FriendRepository(db).IsFriend(owner, viewer) ? Access.Friend : Access.Guest;
+            return Of(owner).Where(b => b.Access >= (int)min);
         }
 
         private IQueryable<Blog> Month(string month, int userId) => Of(userId).Where(b => b.CreateTime >= DateTime.Parse(month) && b.CreateTime < DateTime.Parse(month).AddMonths(1));
