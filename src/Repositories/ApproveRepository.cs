@@ -49,6 +49,6 @@ namespace RenneDor.Ezsocio.DataProvider
 
         public void UpdateOperate(int msgId, int operate) => db.Approves.Where(a => a.Id == msgId).ExecuteUpdate(s => s.SetProperty(a => a.Operate, operate));
 
-        private IQueryable<Approve> To(int u) => db.Approves.Where(a => a.ToUserId == u).OrderBy(a => a.Id);
+        private IQueryable<Approve> To(int userId) => db.Approves.Where(a => a.ToUserId == userId).OrderBy(a => a.Id);
     }
 }

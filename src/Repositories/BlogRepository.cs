@@ -110,8 +110,8 @@ namespace RenneDor.Ezsocio.DataProvider
 
         private int TagId(string name) => new TagRepository(db).GetTagIdByName(name) ?? 0;
 
-        private List<Blog> Newest(IQueryable<Blog> q, int s, int c) => q.OrderByDescending(b => b.CreateTime).ThenByDescending(b => b.Id).Skip(s).Take(c).ToList();
+        private List<Blog> Newest(IQueryable<Blog> q, int start, int count) => q.OrderByDescending(b => b.CreateTime).ThenByDescending(b => b.Id).Skip(start).Take(count).ToList();
 
-        private List<Blog> MostRead(IQueryable<Blog> q, int s, int c) => q.OrderByDescending(b => b.ReadCount).ThenBy(b => b.Id).Skip(s).Take(c).ToList();
+        private List<Blog> MostRead(IQueryable<Blog> q, int start, int count) => q.OrderByDescending(b => b.ReadCount).ThenBy(b => b.Id).Skip(start).Take(count).ToList();
     }
 }

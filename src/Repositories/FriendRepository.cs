@@ -45,8 +45,8 @@ namespace RenneDor.Ezsocio.DataProvider
             db.SaveChanges();
         }
 
-        private IQueryable<Friendship> Link(int u, int v) => db.Friendships.Where(f => f.UserId == u && f.FriendId == v);
+        private IQueryable<Friendship> Link(int userId, int friendId) => db.Friendships.Where(f => f.UserId == userId && f.FriendId == friendId);
 
-        private IQueryable<Friendship> Friends(int u) => db.Friendships.Include(f => f.Friend).Where(f => f.UserId == u).OrderBy(f => f.Id);
+        private IQueryable<Friendship> Friends(int userId) => db.Friendships.Include(f => f.Friend).Where(f => f.UserId == userId).OrderBy(f => f.Id);
     }
 }

@@ -28,6 +28,6 @@ namespace RenneDor.Ezsocio.DataProvider
 
         public void ChangeLetterState(int[] letterIds, int readState) => db.Letters.Where(l => letterIds.Contains(l.Id)).ExecuteUpdate(s => s.SetProperty(l => l.ReadState, readState));
 
-        private IQueryable<Letter> Box(int u, LetterBoxType t) => (t == LetterBoxType.Inbox ? db.Letters.Where(l => l.ToUserId == u) : db.Letters.Where(l => l.FromUserId == u)).OrderBy(l => l.Id);
+        private IQueryable<Letter> Box(int userId, LetterBoxType boxType) => (boxType == LetterBoxType.Inbox ? db.Letters.Where(l => l.ToUserId == userId) : db.Letters.Where(l => l.FromUserId == userId)).OrderBy(l => l.Id);
     }
 }

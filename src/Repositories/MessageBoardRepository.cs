@@ -31,8 +31,8 @@ namespace RenneDor.Ezsocio.DataProvider
 
         public void UpdateMessageBoardReadStatus(int id, int startIndex, int takeCount) => Board(id, MsgBoardType.User).OrderBy(m => m.Id).Skip(startIndex).Take(takeCount).ExecuteUpdate(s => s.SetProperty(m => m.IsRead, true));
 
-        private IQueryable<MessageBoard> Board(int id, MsgBoardType t) => db.MessageBoards.Where(m => m.ToId == id && m.Type == (int)t);
+        private IQueryable<MessageBoard> Board(int id, MsgBoardType type) => db.MessageBoards.Where(m => m.ToId == id && m.Type == (int)type);
 
-        private IQueryable<MessageBoard> One(int id, MsgBoardType t) => db.MessageBoards.Where(m => m.Id == id && m.Type == (int)t);
+        private IQueryable<MessageBoard> One(int id, MsgBoardType type) => db.MessageBoards.Where(m => m.Id == id && m.Type == (int)type);
     }
 }

@@ -25,6 +25,6 @@ namespace RenneDor.Ezsocio.DataProvider
 
         public void ChangeMessageState(int[] messageIds) => db.Messages.Where(m => messageIds.Contains(m.Id)).ExecuteUpdate(s => s.SetProperty(m => m.IsRead, true));
 
-        private IQueryable<Message> Of(int u, int? t) => db.Messages.Where(m => m.UserId == u && (t == null || m.Type == t));
+        private IQueryable<Message> Of(int userId, int? type) => db.Messages.Where(m => m.UserId == userId && (type == null || m.Type == type));
     }
 }

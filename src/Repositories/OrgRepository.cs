@@ -193,12 +193,12 @@ namespace RenneDor.Ezsocio.DataProvider
 
         private IQueryable<UserOrgMap> Joined(int userId) => db.UserOrgMaps.Where(m => m.UserId == userId && m.State == Approved);
 
-        private IQueryable<OrgFriendship> Pair(int a, int b) => db.OrgFriendships.Where(f => f.OrgId == a && f.OrgFriendId == b || f.OrgId == b && f.OrgFriendId == a);
+        private IQueryable<OrgFriendship> Pair(int orgId, int orgFriendId) => db.OrgFriendships.Where(f => f.OrgId == orgId && f.OrgFriendId == orgFriendId || f.OrgId == orgFriendId && f.OrgFriendId == orgId);
 
         private string GameName(int gameId) => new GameRepository(db).GetGame(gameId)?.Name;
 
-        private static List<Org> Page(IQueryable<Org> q, int s, int c) => q.OrderBy(o => o.Id).Skip(s).Take(c).ToList();
+        private static List<Org> Page(IQueryable<Org> q, int start, int count) => q.OrderBy(o => o.Id).Skip(start).Take(count).ToList();
 
-        private static List<User> Page(IQueryable<UserOrgMap> q, int s, int c) => q.OrderBy(m => m.Id).Skip(s).Take(c).Select(m => m.User).ToList();
+        private static List<User> Page(IQueryable<UserOrgMap> q, int start, int count) => q.OrderBy(m => m.Id).Skip(start).Take(count).Select(m => m.User).ToList();
     }
 }
